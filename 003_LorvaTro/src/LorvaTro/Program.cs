@@ -40,6 +40,15 @@ namespace LorvaTro  {
                         + "→" + lsFile2 + ")");
             return false;
           }
+          //コピーしたファイルを圧縮用ファイルに最適化する（JRO.JetEngine）
+          Type lJro = Type.GetTypeFromProgID("JRO.JetEngine");
+          if (lJro == null) {
+            Gc_Method.LogOutput.Error("最適化に失敗しました(JRO.JetEngineがありません)");
+            return false;
+          }
+          lJro.InvokeMember("CompactDatabase", System.Reflection.BindingFlags.InvokeMethod, null,
+                            Activator.CreateInstance(lJro),
+                            new object[] { lsConString + lsFile2, lsConString + lsFile1 });
           //もとのファイルを削除
           if (cFle.Gf_DelFile(asFilePath) == -1) {
             Gc_Method.LogOutput.Error("作業ファイルの削除に失敗しました(" + asFilePath + ")");
