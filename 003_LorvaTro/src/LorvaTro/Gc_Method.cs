@@ -93,7 +93,7 @@ namespace LorvaTro
                     {
                         sSysPg  = Gc_Constant.Gs_VANPGFILE_O;
                         sSysDb  = Gc_Constant.Gs_VANDBFILE_O;
-                        sInifile = Gc_Variable.Gs_INIPATH + Gc_Constant.Gs_INIFILE_O;
+                        sInifile = Gc_Constant.Gs_INIFILE_O;
                         sSysDir = Gc_Constant.Gs_SYSDIR;
 
 
