@@ -115,7 +115,7 @@ namespace LorvaTro.Tests
         public void Dispose()
         {
             Environment.CurrentDirectory = Path.GetTempPath();
-            try { Directory.Delete(Root, true); } catch (IOException) { }
+            if (Environment.GetEnvironmentVariable("KEEP_SITE") == null) { try { Directory.Delete(Root, true); } catch (IOException) { } }
         }
     }
 }
