@@ -23,6 +23,8 @@ for ini in ini/*.ini; do
 done
 # placeholder database for the backup (LormeNo checks that it exists; nothing here can open it)
 [ -e "$site"/tanavan/LorvaTroDB.mdb ] || : > "$site"/tanavan/LorvaTroDB.mdb
-export PATH="$PWD/stubs/bin:$PATH" MONO_IOMAP=all
+# MONO_IOMAP: the code's backslash paths; MONO_PATH: a program that one of them starts through
+# such a path (control starts the portal, the portal LormeNo) finds its libraries in main/
+export PATH="$PWD/stubs/bin:$PATH" MONO_IOMAP=all MONO_PATH="$site/main"
 cd "$site"/main
 if [ -n "$DISPLAY" ]; then exec mono "$exe" "$@"; else exec xvfb-run -a mono "$exe" "$@"; fi
