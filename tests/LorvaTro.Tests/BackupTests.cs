@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.IO;
 using Xunit;
 
@@ -7,12 +8,42 @@ namespace LorvaTro.Tests
     /// job 16: library calls no program makes.</summary>
     public class BackupTests
     {
+        static string Backup(Site s)
+        {
+            using (LormeNo.LormeNo f = new LormeNo.LormeNo())
+            {
+                return string.Join("\n", Site.Answering(() => Site.Call(f, "bgwLormeNo_DoWork",
+                    Site.Field<BackgroundWorker>(f, "bgwLormeNo"), new DoWorkEventArgs(null)), yes: true));
+            }
+        }
+
+        [Fact]
+        public void BackupAsksThenStopsAtTheScriptHost()
+        {
+            using (Site s = Site.Started("LormeNo.exe"))
+            {
+                s.Write("tanavan/LorvaTroPG.ldb", "");
+                string seen = Backup(s);
+                Assert.Contains("薬VANが起動中なので、この機能は使用できません", seen);
+                Assert.DoesNotContain("データをバックアップしますか", seen);
+
+                File.Delete(s.P("tanavan/LorvaTroPG.ldb"));
+                s.Write("tanavan/LorvaTroDB.mdb", "");
+                s.Write("main/Optimization.vbs", "");
+                s.Write("main/workarea/old.csv", "");
+                seen = Backup(s);
+                Assert.Contains("データをバックアップしますか？", seen);
+                Assert.Contains("VBScript実行プログラムがありません。", seen);
+                Assert.False(File.Exists(s.P("main/workarea/old.csv")));
+                Assert.False(File.Exists(s.P("server/backup/0000001001.tar")));
+            }
+        }
+
         [Fact]
         public void SendBackupPacksTheWorkAreaSendsItAndRecordsTheTime()
         {
-            using (Site s = new Site())
+            using (Site s = Site.Started("LormeNo.exe"))
             {
-                Assert.True(s.Start("LormeNo.exe"));
                 s.Write("main/workarea/TM_ITEM.csv", "ID\tNAME\r\n1\t品目\r\n");
                 using (LormeNo.LormeNo f = new LormeNo.LormeNo())
                 {
@@ -31,9 +62,8 @@ namespace LorvaTro.Tests
         [Fact]
         public void MdbOptimizationWithoutJroKeepsTheDatabase()
         {
-            using (Site s = new Site())
+            using (Site s = Site.Started())
             {
-                Assert.True(s.Start());
                 s.Write("tanavan/LorvaTroDB.mdb", "db");
                 Assert.False(new xBAS().Gf_MdbOptimization(s.P("tanavan/LorvaTroDB.mdb"), ""));
                 Assert.Equal("db", s.Read("tanavan/LorvaTroDB.mdb"));
@@ -44,9 +74,8 @@ namespace LorvaTro.Tests
         [Fact]
         public void WorkAreaIsMade()
         {
-            using (Site s = new Site())
+            using (Site s = Site.Started())
             {
-                Assert.True(s.Start());
                 Assert.True(new Gc_Method().Gf_WorkAreaMake(s.P("main/control.exe")));
                 Assert.True(Directory.Exists(s.P("main/workarea")));
             }

@@ -7,13 +7,6 @@ namespace LorvaTro.Tests
     /// <summary>Jobs 2 to 8: control's start sequence (bgwControl_DoWork) and the rules it rests on.</summary>
     public class ControlTests
     {
-        static Site Control()
-        {
-            Site s = new Site();
-            Assert.True(s.Start());
-            return s;
-        }
-
         static void SkipNotices(Site s)
         {
             s.SetIni("LorvaTroPortal.ini", "MSG", "DL_DATE", Site.Today);
@@ -22,7 +15,7 @@ namespace LorvaTro.Tests
         [Fact]
         public void StartAndEndBatchesRunInOrder()
         {
-            using (Site s = Control())
+            using (Site s = Site.Started())
             {
                 SkipNotices(s);
                 s.SetIni("zaiko.ini", "DIRSET", "BAT_DIR", s.P("bat") + "/");
@@ -38,7 +31,7 @@ namespace LorvaTro.Tests
         [Fact]
         public void RunBatErrorPaths()
         {
-            using (Site s = Control())
+            using (Site s = Site.Started())
             {
                 Gc_Method m = new Gc_Method();
                 Assert.True(m.Gf_RunBat(Gc_Constant.Gs_CTL_STA));                       // not set: nothing to run
@@ -56,7 +49,7 @@ namespace LorvaTro.Tests
         [Fact]
         public void IniUpdateFilesAreAppliedAndMovedToLog()
         {
-            using (Site s = Control())
+            using (Site s = Site.Started())
             {
                 SkipNotices(s);
                 File.WriteAllText(s.P("tanavan/ZaikoIniSetting.txt"), "SDNCD\tKANRINAME\tTEST\r\nCONNECT\tNEWKEY\r\nBAD\r\n\r\nA\tB\tC\tD\r\n");
@@ -86,7 +79,7 @@ namespace LorvaTro.Tests
         [Fact]
         public void FirstStartAfterInstallRenamesNoticesAndFetchesVersions()
         {
-            using (Site s = Control())
+            using (Site s = Site.Started())
             {
                 SkipNotices(s);
                 s.SetIni("LorvaTroPortal.ini", "INSTALL", "INSTALL_FLG", "1");
@@ -106,7 +99,7 @@ namespace LorvaTro.Tests
         [Fact]
         public void ParentDownloadsNoticesOnceADay()
         {
-            using (Site s = Control())
+            using (Site s = Site.Started())
             {
                 s.Notice("kojin/msg00000000012026010120991231.CSV", "i1", "2026/01/01", "1", "0", "個別", "2026/01/01 00:00:00");
                 s.Tar("server/msg/0000001001.inf.tar", "kojin");
@@ -119,13 +112,20 @@ namespace LorvaTro.Tests
                 s.Notice("server/msg/common/msg00000000032026010120991231.CSV", "c3", "2026/01/01", "1", "0", "翌日", "2026/01/01 00:00:00");
                 s.RunControl();
                 Assert.False(File.Exists(s.P("msg/msg00000000032026010120991231.CSV")));
+
+                // a failed download is reported and tried again at the next start
+                s.SetIni("LorvaTroPortal.ini", "MSG", "DL_DATE", "2000/01/01");
+                File.Delete(s.P("tanavan/sftpvannet.exe"));
+                string seen = string.Join("\n", Site.Answering(s.RunControl));
+                Assert.Contains("お知らせのダウンロードに失敗しました。", seen);
+                Assert.Equal("2000/01/01", s.Ini("LorvaTroPortal.ini", "MSG", "DL_DATE"));
             }
         }
 
         [Fact]
         public void LockFilesAreRemoved()
         {
-            using (Site s = Control())
+            using (Site s = Site.Started())
             {
                 SkipNotices(s);
                 s.Write("tanavan/LorvaTroDB.ldb", "");

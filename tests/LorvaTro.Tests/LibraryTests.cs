@@ -8,13 +8,6 @@ namespace LorvaTro.Tests
     /// <summary>The rules the jobs rest on: release (job 7), child terminal (job 6), notices (job 5), transfers.</summary>
     public class LibraryTests
     {
-        static Site Started()
-        {
-            Site s = new Site();
-            Assert.True(s.Start());
-            return s;
-        }
-
         /// <summary>A downloaded package in release\slot that copies file to #DEST.</summary>
         static void Package(Site s, string slot, string file)
         {
@@ -33,7 +26,7 @@ namespace LorvaTro.Tests
         [Fact]
         public void ReleaseChoosesSlotsPerProgram()
         {
-            using (Site s = Started())
+            using (Site s = Site.Started())
             {
                 s.SetIni("zaiko.ini", "DIRSET", "DEST", s.P("dest"));
                 s.SetIni("zaiko.ini", "CONNECT", "DLVER_COMMON1", "portal");
@@ -58,7 +51,7 @@ namespace LorvaTro.Tests
         [Fact]
         public void ReleaseDateRuleAndMissingFolders()
         {
-            using (Site s = Started())
+            using (Site s = Site.Started())
             {
                 Gc_Method m = new Gc_Method();
                 s.SetIni("zaiko.ini", "DIRSET", "DEST", s.P("dest"));
@@ -91,7 +84,7 @@ namespace LorvaTro.Tests
         [Fact]
         public void SetDirLooksUpZaikoThenPortalIni()
         {
-            using (Site s = Started())
+            using (Site s = Site.Started())
             {
                 Gc_Method m = new Gc_Method();
                 s.SetIni("zaiko.ini", "DIRSET", "BOTH", "zaiko");
@@ -150,7 +143,7 @@ namespace LorvaTro.Tests
         [Fact]
         public void NoticeDownloadPurgesExpiredAndAppliesUpdatesAndDeletions()
         {
-            using (Site s = Started())
+            using (Site s = Site.Started())
             {
                 s.Notice("msg/msg00000000012020010120200102.CSV", "c1", "2020/01/01", "1", "0", "期限切れ", "2020/01/01 00:00:00");
                 s.Notice("msg/msg00000000022026010120991231.CSV", "c2", "2026/01/01", "1", "1", "旧", "2026/01/01 00:00:00");
@@ -179,7 +172,7 @@ namespace LorvaTro.Tests
         [Fact]
         public void ConnectProcReadsConnectTxt()
         {
-            using (Site s = Started())
+            using (Site s = Site.Started())
             {
                 xBAS b = new xBAS();
                 s.Write("main/workarea/0000001001.tar", "data");

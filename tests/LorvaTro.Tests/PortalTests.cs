@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using LorvaTroPortal;
 using Xunit;
@@ -32,31 +31,6 @@ namespace LorvaTro.Tests
         }
 
         static T C<T>(FrmLorvaTroPortal f, string name) { return Site.Field<T>(f, name); }
-
-        /// <summary>Runs act while a timer answers every dialog it opens (message boxes, notice detail) and records their texts.</summary>
-        static List<string> Answering(Action act)
-        {
-            List<string> seen = new List<string>();
-            using (Timer t = new Timer { Interval = 200 })
-            {
-                t.Tick += delegate
-                {
-                    foreach (Form d in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (d is FrmLorvaTroPortal || d is frmProgressForm || d is FrmTroubleShooting || d is control.FrmControl) continue;
-                        string text = d.Text;
-                        foreach (Control c in d.Controls) text += "|" + c.Text;
-                        System.Reflection.FieldInfo box = d.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-                        if (box != null) text += "|" + box.GetValue(d);
-                        seen.Add(text);
-                        d.Close();
-                    }
-                };
-                t.Start();
-                act();
-            }
-            return seen;
-        }
 
         [Fact]
         public void MenuComesFromIniAndOptionRowsSetTheHeight()
@@ -205,7 +179,7 @@ namespace LorvaTro.Tests
                 s.Notice("msg/msg00000000012026010120991231.CSV", "c1", "2026/01/01", "1", "0", "詳細", "2026/01/01 00:00:00");
                 using (FrmLorvaTroPortal f = Open())
                 {
-                    List<string> seen = Answering(() => Site.Call(f, "Gf_CallDetail"));
+                    List<string> seen = Site.Answering(() => Site.Call(f, "Gf_CallDetail"));
                     Assert.Equal(new[] { "お知らせ詳細|閉じる|詳細の本文|詳細|2026/01/01" }, seen.ToArray());
                     Assert.Equal("1", s.Read("msg/msg00000000012026010120991231.CSV").Split('\t')[4]);
                     Assert.Equal("確認済", C<DataGridView>(f, "DgvMessage").Rows[0].Cells[4].Value);
@@ -220,7 +194,7 @@ namespace LorvaTro.Tests
             using (FrmLorvaTroPortal f = Open())
             {
                 s.Notice("server/msg/common/msg00000000012026010120991231.CSV", "c1", "2026/01/01", "1", "0", "サーバ", "2026/01/01 00:00:00");
-                List<string> seen = Answering(() => Site.Call(f, "BtnReload_Click", null, EventArgs.Empty));
+                List<string> seen = Site.Answering(() => Site.Call(f, "BtnReload_Click", null, EventArgs.Empty));
                 Assert.Contains("お知らせの再読み込みが終了しました。", string.Join("\n", seen));
                 Assert.Equal(new[] { "サーバ" }, Titles(f));
             }
@@ -247,7 +221,7 @@ namespace LorvaTro.Tests
                 using (frmProgressForm p = new frmProgressForm { Ps_Process = ProcessType.VerUp })
                 {
                     DialogResult r = DialogResult.None;
-                    List<string> seen = Answering(() => r = p.ShowDialog());
+                    List<string> seen = Site.Answering(() => r = p.ShowDialog());
                     Assert.Equal(DialogResult.Cancel, r);
                     Assert.Contains("バージョンアップの確認に失敗しました", string.Join("\n", seen));
                 }

@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using Xunit;
 
 // Gc_Variable is static and the current directory is process-wide: one test at a time.
@@ -33,6 +36,14 @@ namespace LorvaTro.Tests
             Write("ini/LorvaTroPortal.ini", "");
             File.Copy(Path.Combine(Bin, "sftpvannet.exe"), P("tanavan/sftpvannet.exe"));
             Environment.CurrentDirectory = P("main");
+        }
+
+        /// <summary>A new site, started as the named program.</summary>
+        public static Site Started(string exe = "control.exe")
+        {
+            Site s = new Site();
+            Assert.True(s.Start(exe));
+            return s;
         }
 
         /// <summary>Runs Gc_StartUp.Main as the named program in SITE/main would.</summary>
@@ -110,6 +121,33 @@ namespace LorvaTro.Tests
             {
                 Call(f, "bgwControl_DoWork", new BackgroundWorker { WorkerReportsProgress = true }, new DoWorkEventArgs(null));
             }
+        }
+
+        /// <summary>Runs act while a timer answers every dialog that it opens (message boxes, notice
+        /// detail; Yes where yes is set, else the dialog is closed) and records their texts.</summary>
+        public static List<string> Answering(Action act, bool yes = false)
+        {
+            List<string> seen = new List<string>();
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                t.Tick += delegate
+                {
+                    foreach (Form d in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (d.Owner == null && !d.Modal || d is LorvaTroPortal.frmProgressForm) continue;
+                        string text = d.Text;
+                        foreach (Control c in d.Controls) text += "|" + c.Text;
+                        FieldInfo box = d.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        if (box != null) text += "|" + box.GetValue(d);
+                        seen.Add(text);
+                        Button ok = d.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes");
+                        if (yes && ok != null) ok.PerformClick(); else d.Close();
+                    }
+                };
+                t.Start();
+                act();
+            }
+            return seen;
         }
 
         public void Dispose()
