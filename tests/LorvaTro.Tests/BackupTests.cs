@@ -5,7 +5,7 @@ using Xunit;
 namespace LorvaTro.Tests
 {
     /// <summary>Job 15: LormeNo's backup, past the steps that need the Windows Script Host and Jet;
-    /// job 16: library calls no program makes.</summary>
+    /// job 16: library calls no program makes, and the DAO declarations.</summary>
     public class BackupTests
     {
         static string Backup(Site s)
@@ -78,6 +78,20 @@ namespace LorvaTro.Tests
             {
                 Assert.True(new Gc_Method().Gf_WorkAreaMake(s.P("main/control.exe")));
                 Assert.True(Directory.Exists(s.P("main/workarea")));
+            }
+        }
+
+        [Fact]
+        public void DaoCoclassesDispatchEveryInterfaceMember()
+        {
+            foreach (System.Type[] pair in new[] { new[] { typeof(DAO.TableDefClass), typeof(DAO._TableDef) },
+                                                   new[] { typeof(DAO.UserClass), typeof(DAO._User) },
+                                                   new[] { typeof(DAO.RelationClass), typeof(DAO._Relation) } })
+            {
+                foreach (System.Reflection.MethodInfo m in pair[0].GetInterfaceMap(pair[1]).TargetMethods)
+                {
+                    Assert.Single(m.GetCustomAttributes(typeof(System.Runtime.InteropServices.DispIdAttribute), false));
+                }
             }
         }
     }
