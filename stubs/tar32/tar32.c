@@ -6,6 +6,7 @@
  * cmd is split into arguments (double quotes group, backslashes of Windows paths become '/'),
  * and GNU tar runs with them in the current directory. Returns tar's exit status.
  */
+#include <fcntl.h>
 #include <stdlib.h>
 #include <string.h>
 #include <sys/wait.h>
@@ -40,7 +41,7 @@ int Tar(void *hwnd, const char *cmd, char *out, int size)
 
     pid = fork();
     if (pid == 0) {
-        int devnull = open("/dev/null", 1);
+        int devnull = open("/dev/null", O_WRONLY);
         dup2(devnull, 1);
         execvp("tar", argv);
         _exit(127);
