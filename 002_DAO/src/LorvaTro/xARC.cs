@@ -32,8 +32,8 @@ namespace LorvaTro
                 // パス分解オブジェクト
                 xFLE cls_fle = new xFLE();
 
-                // Changes the process-wide current directory and does not restore it; the archive
-                // path and the bare file names below are resolved relative to it.
+                // Changes the process-wide current directory while tar runs; the archive path and
+                // the bare file names below are resolved relative to it.
                 Environment.CurrentDirectory = asArcDir;
                 // 書庫作成パラメータ
                 string sParam = "-zcvf \"" + asCmpFilePath + "\"";
@@ -57,6 +57,11 @@ namespace LorvaTro
             {
                 Gc_Method.LogOutput.Error(System.Reflection.MethodBase.GetCurrentMethod().Name + ":で" + e.Message + "が発生しました。");
                 return false;
+            }
+            finally
+            {
+                // カレントパスを戻す
+                Environment.CurrentDirectory = Gc_Variable.Gs_MAINPATH;
             }
         }
 
@@ -94,16 +99,17 @@ namespace LorvaTro
                     return false;
                 }
 
-                // The current directory is restored only on success; a failed extract leaves it at
-                // the extract folder.
-                Environment.CurrentDirectory = Gc_Variable.Gs_MAINPATH;
-
                 return true;
             }
             catch (Exception e)
             {
                 Gc_Method.LogOutput.Error(System.Reflection.MethodBase.GetCurrentMethod().Name + ":で" + e.Message + "が発生しました。");
                 return false;
+            }
+            finally
+            {
+                // カレントパスを戻す
+                Environment.CurrentDirectory = Gc_Variable.Gs_MAINPATH;
             }
         }
 
