@@ -56,6 +56,10 @@ namespace LorvaTro.Tests
                 s.Write("check/x", "");
                 Assert.True(new xARC().Gf_DecompTar(s.P("server/backup/0000001001.tar"), s.P("check")));
                 Assert.Contains("品目", s.Read("check/TM_ITEM.csv"));
+
+                // packing leaves the current directory at the main folder, not the packed one
+                Assert.True(new xARC().Gf_CompTar("again.tar", s.P("check"), new[] { "TM_ITEM.csv" }));
+                Assert.Equal(s.P("main"), System.Environment.CurrentDirectory);
             }
         }
 

@@ -128,8 +128,14 @@ namespace LorvaTro.Tests
                     s.RunControl();
                     Assert.Equal("v1", s.Read("release/DLVER_COMMON1/pkg.txt"));
 
-                    // a later parent date: copied
+                    // a later parent date whose copy fails (a file stands where the folder goes): the
+                    // date is not taken, so the next start copies it
                     File.WriteAllText(parent + "release/DLVER_COMMON3_NewVersion.date", "2026/12/02 10:00:00");
+                    Directory.Delete(s.P("release/DLVER_COMMON1"), true);
+                    s.Write("release/DLVER_COMMON1", "");
+                    s.RunControl();
+                    Assert.Equal("2026/12/01 10:00:00", s.Read("release/DLVER_COMMON1_NewVersion.date"));
+                    File.Delete(s.P("release/DLVER_COMMON1"));
                     s.RunControl();
                     Assert.Equal("v2", s.Read("release/DLVER_COMMON1/pkg.txt"));
                 }

@@ -31,9 +31,10 @@ namespace LorvaTro
         *******************************************************************/
         public bool Gf_CompTar(string asCmpFilePath, string asArcDir, string[] asArcFiles)
         {
-            // Changes the process-wide current directory to asArcDir. Only bare file names are
-            // passed, so every file in asArcFiles must sit directly in asArcDir, because their own
-            // folders are dropped. A relative asCmpFilePath also resolves against asArcDir.
+            // Changes the process-wide current directory to asArcDir while tar runs, and sets it
+            // back to Gs_MAINPATH on every return. Only bare file names are passed, so every file
+            // in asArcFiles must sit directly in asArcDir, because their own folders are dropped.
+            // A relative asCmpFilePath also resolves against asArcDir.
             try
             {
                 xFLE FLE = new xFLE();
@@ -54,8 +55,7 @@ namespace LorvaTro
                                 
                 // 圧縮
                 int iRet = Tar(System.IntPtr.Zero, sCommand, null, 0);
-                // Tar returns 0 on success. On every return after the change above, the current
-                // directory stays at asArcDir.
+                // Tar returns 0 on success.
                 if (iRet != 0)
                 {
                     Gc_Method.LogOutput.Error(MethodBase.GetCurrentMethod().Name + ":" + asArcDir + "への圧縮に失敗しました。");
@@ -68,6 +68,11 @@ namespace LorvaTro
             {
                 Gc_Method.LogOutput.Error(MethodBase.GetCurrentMethod().Name + ":で" + ex.Message + "が発生しました。");
                 return false;
+            }
+            finally
+            {
+                // カレントパス戻す
+                System.Environment.CurrentDirectory = Gc_Variable.Gs_MAINPATH;
             }
         }
         #endregion
@@ -103,22 +108,25 @@ namespace LorvaTro
 
                 // 解凍
                 int iRet = Tar(System.IntPtr.Zero, sCommand, null, 0);
-                // On failure the current directory stays at sExtractPath. Only on success is it
-                // set, and then to Gs_MAINPATH, not back to the directory that was current before.
+                // On every return the current directory is set to Gs_MAINPATH, not back to the
+                // directory that was current before.
                 if (iRet != 0)
                 {
                     Gc_Method.LogOutput.Error(MethodBase.GetCurrentMethod().Name + ":" + asCmpFilePath + "の解凍に失敗しました。");
                     return false;
                 }
                 
-                // カレントパス戻す
-                System.Environment.CurrentDirectory = Gc_Variable.Gs_MAINPATH;
                 return true;
             }
             catch (Exception ex)
             {
                 Gc_Method.LogOutput.Error(MethodBase.GetCurrentMethod().Name + ":で" + ex.Message + "が発生しました。");
                 return false;
+            }
+            finally
+            {
+                // カレントパス戻す
+                System.Environment.CurrentDirectory = Gc_Variable.Gs_MAINPATH;
             }
         }
         #endregion

@@ -289,11 +289,13 @@ namespace control
                                     string sSlvDir = Gc_Variable.Gs_RELPATH + DlvName;
                                     // The folder is copied before the date file. Once the date
                                     // file is copied, the next start sees equal dates and skips
-                                    // this slot.
+                                    // this slot, so a failed folder copy leaves the date file
+                                    // alone and the next start tries again.
                                     if (FLE.Gf_CopyDir(sBaseDir, sSlvDir, true) == -1)
                                     {
                                         sMsg = "親機の" + F_DlvName + "から" + DlvName + "へのコピーに失敗しました。";
                                         Gc_Method.LogOutput.Error(MethodBase.GetCurrentMethod().Name + ":" + sMsg);
+                                        break;
                                     }
                                     else
                                     {
@@ -562,11 +564,17 @@ namespace control
         {
             try
             {
+                // bgwControl_DoWork failed part way: the error is logged and shown, and the
+                // portal is started all the same.
+                if (e.Error != null)
+                {
+                    Gc_Method.LogOutput.Error(MethodBase.GetCurrentMethod().Name + ":で" + e.Error.Message + "が発生しました。");
+                    MessageBox.Show("起動時の処理に失敗しました。\n詳細はログを確認してください。", "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+
                 // メインEXE起動
                 string sMsg = "ポータル（" + Gc_Variable.Gs_MAINPATH + "LorvaTroPortal.exe）を起動します。";
                 Gc_Method.LogOutput.Info(MethodBase.GetCurrentMethod().Name + ":" + sMsg);
-                // e.Error is never read, so the portal is started even when bgwControl_DoWork
-                // failed part way.
                 Process.Start(Gc_Variable.Gs_MAINPATH + "LorvaTroPortal.exe");
 
                 sMsg = "コントロールを終了します。";
