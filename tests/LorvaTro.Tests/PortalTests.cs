@@ -138,6 +138,11 @@ namespace LorvaTro.Tests
                     Assert.Equal("！重要", top.Cells[2].Value);
                     Assert.Equal("確認済", top.Cells[4].Value);
                     Assert.False(C<Label>(f, "LblUnconfirmedMsg").Visible);
+
+                    // a reload that brings an unread notice shows the banner again
+                    s.Notice("msg/msg00000000082026010120991231.CSV", "c8", "2026/01/01", "1", "0", "再読込で未読", "2026/01/01 00:00:00");
+                    Assert.True(f.Pf_MsgLoad());
+                    Assert.True(C<Label>(f, "LblUnconfirmedMsg").Visible);
                 }
                 s.Notice("msg/msg00000000072026010120991231.CSV", "c7", "2026/01/01", "2", "0", "未読", "2026/01/01 00:00:00");
                 using (FrmLorvaTroPortal f = Open())
@@ -253,7 +258,9 @@ namespace LorvaTro.Tests
         static bool Check(string method, VersionInfo announced, VersionInfo installed)
         {
             object portal = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FrmLorvaTroPortal));
-            return (bool)Site.Call(portal, method, new List<VersionInfo> { announced }, new List<VersionInfo> { installed });
+            bool r = false;
+            Site.Answering(() => r = (bool)Site.Call(portal, method, new List<VersionInfo> { announced }, new List<VersionInfo> { installed }));
+            return r;
         }
 
         static VersionInfo V(string ver, string version) { return new VersionInfo { Ver = ver, Version = version }; }
@@ -268,10 +275,11 @@ namespace LorvaTro.Tests
             Assert.False(Check("Pf_Chk_Stop", V("a", ""), V("a", "V2025.01.01 01")));
             Assert.True(Check("Pf_Chk_Stop", V("b", "V2025.06.01 01"), V("a", "V2026.01.01 01")));
 
-            // version up: offered when the announced version is newer
-            Assert.True(Check("Pf_Chk_Verup", V("a", "V2026.01.01 01"), V("a", "V2025.01.01 01")));
-            Assert.False(Check("Pf_Chk_Verup", V("a", "V2025.01.01 01"), V("a", "V2025.01.01 01")));
-            Assert.False(Check("Pf_Chk_Verup", V("a", ""), V("a", "V2025.01.01 01")));
+            // version up: offered when the announced version is newer; the first eight digits
+            // count, also when a version has no more than eight
+            Assert.True(Check("Pf_Chk_Verup", V("a", "2026.01.01"), V("a", "2025.01.01")));
+            Assert.False(Check("Pf_Chk_Verup", V("a", "2025.01.01.01"), V("a", "2025.01.01.01")));
+            Assert.False(Check("Pf_Chk_Verup", V("a", ""), V("a", "2025.01.01.01")));
         }
 
         [Fact]

@@ -11,8 +11,11 @@ namespace LorvaTro.Tests
         {
             using (Site s = new Site())
             {
+                s.Write("ini/start.ini", "[FILESET]\r\nRUN_FILE=van2.exe\r\nRUN_NAME=店舗端末\r\n");
                 Assert.True(s.Start("LorvaTroPortal.exe"));
                 Assert.Equal("ポータル", Gc_Variable.Gs_APPNAME);
+                Assert.Equal("van2.exe", Gc_Variable.Gs_VANPG2FILE);
+                Assert.Equal("店舗端末", Gc_Variable.Gs_TITLENAME);
                 Assert.Equal("0000001", Gc_Variable.Gs_KOUCD);
                 Assert.Equal("001", Gc_Variable.Gs_TENCD);
                 Assert.True(File.Exists(Gc_Variable.Gs_INIFILE));

@@ -228,7 +228,7 @@ namespace LorvaTro
                 // iniファイルが存在しない場合、取下げiniファイルを読込む
                 if (!System.IO.File.Exists(wIni))
                 {
-                    wIni = Gc_Constant.Gs_INIFILE_V;
+                    wIni = Gc_Variable.Gs_INIPATH + Gc_Constant.Gs_INIFILE_V;
                 }
 
                 // ＦＴＰ通信手段の取得
@@ -307,13 +307,13 @@ namespace LorvaTro
                     
                     String wVanPG = "";
 
-                    wVanPG = wcFle.Gf_ReadIniStr(wIni2, "[FILESET]", "RUN_FILE", "");
+                    wVanPG = wcFle.Gf_ReadIniStr(wIni2, "FILESET", "RUN_FILE", "");
                     if (wVanPG != "")
                     {
                         Gc_Variable.Gs_VANPG2FILE = wVanPG;
                     }
 
-                    wVanPG = wcFle.Gf_ReadIniStr(wIni2, "[FILESET]", "RUN_NAME", "");
+                    wVanPG = wcFle.Gf_ReadIniStr(wIni2, "FILESET", "RUN_NAME", "");
                     if (wVanPG != "")
                     {
                         Gc_Variable.Gs_TITLENAME = wVanPG;
@@ -668,9 +668,9 @@ namespace LorvaTro
                                     }
 
                                     // 差し替え先ファイルをバックアップフォルダにバックアップ
-                                    if (wcFle.Gf_CopyFile(wDiDir, wBpFile, true) == -1)
+                                    if (wcFle.Gf_CopyFile(wDiDir + System.IO.Path.GetFileName(wSfFile), wBpFile, true) == -1)
                                     {
-                                        LogOutput.Error(System.Reflection.MethodBase.GetCurrentMethod().Name + ":差し替え先ファイル(" + wDiDir + ")のバックアップに失敗しました。");
+                                        LogOutput.Error(System.Reflection.MethodBase.GetCurrentMethod().Name + ":差し替え先ファイル(" + wDiDir + System.IO.Path.GetFileName(wSfFile) + ")のバックアップに失敗しました。");
                                         return -1;
                                     }
 
@@ -783,6 +783,7 @@ namespace LorvaTro
                             {
                                 wMsg = ":INIファイル(" + wIniFile + ")の更新に失敗しました。";
                                 LogOutput.Error(System.Reflection.MethodBase.GetCurrentMethod().Name + wMsg);
+                                return false;
                             }
                             else
                             {
@@ -1176,7 +1177,7 @@ namespace LorvaTro
                 {
                     String wMsgName = System.IO.Path.GetFileName(sVal);
 
-                    if (wMsgName.Length >= 27)
+                    if (wMsgName.Length >= (wMsgName.StartsWith("msg") ? 29 : 30))
                     {
                         String wYukoYmd = "";
 
@@ -1599,6 +1600,7 @@ namespace LorvaTro
             catch (Exception e)
             {
                 LogOutput.Error(System.Reflection.MethodBase.GetCurrentMethod().Name + ":で" + e.Message + "が発生しました。");
+                OleDbCn.Close();
                 SelectData = new List<List<String>>();
                 return SelectData;
             }
@@ -1858,6 +1860,7 @@ namespace LorvaTro
 
             wErrDtl = sPgFile + "のバージョン取得を開始します。";
             LogOutput.Info(System.Reflection.MethodBase.GetCurrentMethod().Name + ":" + wErrDtl);
+            System.Data.OleDb.OleDbConnection OleDbCn = null;
 
             try
             {
@@ -1905,7 +1908,7 @@ namespace LorvaTro
                 }
 
                 // OLEDB接続クラスのinstanciation
-                System.Data.OleDb.OleDbConnection OleDbCn = new System.Data.OleDb.OleDbConnection("Provider = Microsoft.Jet.OLEDB.4.0;" + "Data Source=" + sPgFile + ";");
+                OleDbCn = new System.Data.OleDb.OleDbConnection("Provider = Microsoft.Jet.OLEDB.4.0;" + "Data Source=" + sPgFile + ";");
 
                 // OLEDBコマンドクラスのinstanciation
                 System.Data.OleDb.OleDbCommand OleDbCmd = new System.Data.OleDb.OleDbCommand();
@@ -1939,6 +1942,10 @@ namespace LorvaTro
             catch (Exception e)
             {
                 LogOutput.Error(System.Reflection.MethodBase.GetCurrentMethod().Name + ":で" + e.Message + "が発生しました。");
+                if (OleDbCn != null)
+                {
+                    OleDbCn.Close();
+                }
                 System.Windows.Forms.MessageBox.Show(e.Message, "異常終了", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return "";
             }

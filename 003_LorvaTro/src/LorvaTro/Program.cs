@@ -27,7 +27,7 @@ namespace LorvaTro  {
           //圧縮用ファイル名
           string lsFile1 = asFilePath + ".tmp.mdb";
           string lsFile2 = asFilePath + ".bup."
-                         + DateTime.Now.ToString("yyyymmddhhnnss")
+                         + DateTime.Now.ToString("yyyyMMddHHmmss")
                          + ".mdb";
           //圧縮用ファイルがある場合は、削除
           if (cFle.Gf_DelFile(lsFile1) == -1) {

@@ -387,12 +387,17 @@ namespace LorvaTroPortal
                 mVersionInfo_Stop = Pf_IniUpdate_Ver(sIniFile, mVersionInfo_Stop, mMsgVersionInfo_Stop, "StopVER");
                 mHonbuVersionInfo_Stop = Pf_IniUpdate_Ver(sIniFile, mHonbuVersionInfo_Stop, mMsgHonbuVersionInfo_Stop, "StopHonbuVER");
 
-                // The unread banner is only ever hidden here, never shown again. Once a reload
-                // finds no unread notices, it stays hidden until the form is recreated.
+                // The unread banner follows each load: hidden when every notice is read, shown
+                // again when a reload brings unread ones (never on a child terminal).
                 if (!bNoChk)
                 {
                     LblUnconfirmedMsg.Visible = false;
                     LblUnconfirmedIcon.Visible = false;
+                }
+                else if (!Gc_Variable.Gb_Child)
+                {
+                    LblUnconfirmedMsg.Visible = true;
+                    LblUnconfirmedIcon.Visible = true;
                 }
 
                 DgvMessage.Columns[Gc_kvpConstant.Pi_DispMsg_RelDate].Width = 80;
@@ -602,7 +607,10 @@ namespace LorvaTroPortal
             ProgressForm.Ps_LblMsg = "お知らせのダウンロード中です・・・";
             ProgressForm.Ps_Process = ProcessType.MessageDownload;
 
-            if (ProgressForm.ShowDialog(this) == DialogResult.OK)
+            DialogResult iRtn = ProgressForm.ShowDialog(this);
+            ProgressForm.Dispose();
+
+            if (iRtn == DialogResult.OK)
             {
                 if (!Pf_MsgLoad())
                 {
@@ -733,14 +741,15 @@ namespace LorvaTroPortal
                             sIniPath = cMethod.Gf_AdjustDir(sIniPath) + "LorvaTroHonbuPG.mde";
                         }
                     }
-                    // An empty path only logs an error here. sVer is not cleared, so whatever
-                    // value it already holds is used by the check below.
+                    // An empty path logs an error and clears sVer, so no version read for an
+                    // earlier major is stored for this one.
                     if (sIniPath != "")
                     {
                         sVer = cMethod.Gf_GetPGVer(sIniPath);
                     }
                     else
                     {
+                        sVer = "";
                         Gc_Method.LogOutput.Error("本部参照システムのマイナーバージョン取得に失敗したため、起動制御は行えません。");
                     }
                     if (sVer != "")
@@ -1071,6 +1080,7 @@ namespace LorvaTroPortal
 
                 ProgressForm.Ps_Process = ProcessType.VerUp;
                 DialogResult iRtn = ProgressForm.ShowDialog();
+                ProgressForm.Dispose();
 
                 //バージョンアップをキャンセルされたら起動しない。
                 if (iRtn == DialogResult.Cancel)
@@ -1210,8 +1220,8 @@ namespace LorvaTroPortal
                                 int i1;
                                 int i2;
 
-                                int.TryParse(cVersion.Version.Replace(".", "").Substring(1, 8), out i1);
-                                int.TryParse(cVersionLatest.Version.Replace(".", "").Substring(1, 8), out i2);
+                                int.TryParse(cVersion.Version.Replace(".", "").Substring(0, 8), out i1);
+                                int.TryParse(cVersionLatest.Version.Replace(".", "").Substring(0, 8), out i2);
                                 // Numeric compare: the program is up to date when the announced
                                 // number is not greater than the installed one.
                                 if (i2 <= i1)
@@ -1765,9 +1775,9 @@ namespace LorvaTroPortal
                     if (File.Exists(sTCfile))
                     {
                         StreamReader reader = new StreamReader(sTCfile, Encoding.GetEncoding("Shift_JIS"));
-                        // Only the first line of the file is used. An empty file makes ReadLine
-                        // return null, and Trim then throws, which the catch reports.
-                        sDT = reader.ReadLine().Trim();
+                        // Only the first line of the file is used. An empty file counts as no
+                        // backup.
+                        sDT = (reader.ReadLine() ?? "").Trim();
                         reader.Close();
                     }
 
@@ -1982,7 +1992,6 @@ namespace LorvaTroPortal
                         //その他のファイル
                         FileStream fi = new FileStream(sIcon, FileMode.Open, FileAccess.Read);
                         Bitmap bmp = (Bitmap)Image.FromStream(fi);
-                        fi.Close();
 
                         if (cControl.GetType().Equals(typeof(Button)))
                         {
@@ -1993,6 +2002,7 @@ namespace LorvaTroPortal
                             ((Label)cControl).Image = new Bitmap(bmp, iSize, iSize);
                         }
                         bmp.Dispose();
+                        fi.Close();
                     }
 
                     // Shown buttons get the image at the right, next to the text. This undoes the
