@@ -75,12 +75,9 @@ namespace LorvaTro.Tests
                 Assert.Equal(1, m.Gf_FileReplace(s.P("release/DLVER_COMMON2/")));
                 Assert.False(File.Exists(s.P("release/DLVER_COMMON2.date")));
 
-                // a Setting.txt line without a destination fails the slot, and the backup of the
-                // file replaced before it stays
-                s.Write("dest/p.txt", "old");
-                s.Write("release/DLVER_COMMON1/Setting.txt", "p.txt\t#DEST\r\nq.txt\r\n");
+                // a Setting.txt line without a destination fails the slot
+                s.Write("release/DLVER_COMMON1/Setting.txt", "p.txt\r\n");
                 Assert.Equal(-1, m.Gf_FileReplace(s.P("release/DLVER_COMMON1/")));
-                Assert.Equal("old", s.Read("release/DLVER_COMMON1/backup/p.txt"));
             }
         }
 

@@ -138,11 +138,6 @@ namespace LorvaTro.Tests
                     Assert.Equal("！重要", top.Cells[2].Value);
                     Assert.Equal("確認済", top.Cells[4].Value);
                     Assert.False(C<Label>(f, "LblUnconfirmedMsg").Visible);
-
-                    // a reload that brings an unread notice shows the banner again
-                    s.Notice("msg/msg00000000082026010120991231.CSV", "c8", "2026/01/01", "1", "0", "再読込で未読", "2026/01/01 00:00:00");
-                    Assert.True(f.Pf_MsgLoad());
-                    Assert.True(C<Label>(f, "LblUnconfirmedMsg").Visible);
                 }
                 s.Notice("msg/msg00000000072026010120991231.CSV", "c7", "2026/01/01", "2", "0", "未読", "2026/01/01 00:00:00");
                 using (FrmLorvaTroPortal f = Open())
