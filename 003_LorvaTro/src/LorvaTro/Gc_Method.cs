@@ -668,9 +668,10 @@ namespace LorvaTro
                                     }
 
                                     // 差し替え先ファイルをバックアップフォルダにバックアップ
-                                    if (wcFle.Gf_CopyFile(wDiDir + System.IO.Path.GetFileName(wSfFile), wBpFile, true) == -1)
+                                    wDrFile = wDiDir + System.IO.Path.GetFileName(wSfFile);
+                                    if (wcFle.Gf_CopyFile(wDrFile, wBpFile, true) == -1)
                                     {
-                                        LogOutput.Error(System.Reflection.MethodBase.GetCurrentMethod().Name + ":差し替え先ファイル(" + wDiDir + System.IO.Path.GetFileName(wSfFile) + ")のバックアップに失敗しました。");
+                                        LogOutput.Error(System.Reflection.MethodBase.GetCurrentMethod().Name + ":差し替え先ファイル(" + wDrFile + ")のバックアップに失敗しました。");
                                         return -1;
                                     }
 
