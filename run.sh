@@ -14,7 +14,7 @@ shift
 site=$(realpath -m "${SITE:-site}")
 dotnet build LorvaTro.slnx -nologo -v q
 mkdir -p "$site"/main "$site"/ini "$site"/log "$site"/msg "$site"/release "$site"/tanavan "$site"/server
-for part in 001_control/src/control 003_LorvaTro/src/LorvaTroPortal 002_DAO/src/LormeNo; do
+for part in src/control src/LorvaTroPortal src/LormeNo; do
   cp -r "$part"/bin/Debug/net48/. "$site"/main/
 done
 cp stubs/sftpvannet/bin/Debug/net48/sftpvannet.exe "$site"/tanavan/
