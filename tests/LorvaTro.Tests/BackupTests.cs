@@ -4,8 +4,8 @@ using Xunit;
 
 namespace LorvaTro.Tests
 {
-    /// <summary>Job 15: LormeNo's backup, past the steps that need the Windows Script Host and Jet;
-    /// job 16: library calls no program makes, and the DAO declarations.</summary>
+    /// <summary>LormeNo's backup, past the steps that need the Windows Script Host and Jet;
+    /// library calls no program makes, and the DAO declarations.</summary>
     public class BackupTests
     {
         static string Backup(Site s)

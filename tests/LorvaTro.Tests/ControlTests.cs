@@ -4,7 +4,7 @@ using Xunit;
 
 namespace LorvaTro.Tests
 {
-    /// <summary>Jobs 2 to 8: control's start sequence (bgwControl_DoWork) and the rules it rests on.</summary>
+    /// <summary>control's start sequence (bgwControl_DoWork) and the rules it rests on.</summary>
     public class ControlTests
     {
         static void SkipNotices(Site s)

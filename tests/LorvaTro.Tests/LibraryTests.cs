@@ -5,7 +5,7 @@ using Xunit;
 
 namespace LorvaTro.Tests
 {
-    /// <summary>The rules the jobs rest on: release (job 7), child terminal (job 6), notices (job 5), transfers.</summary>
+    /// <summary>The rules the programs rest on: release, child terminal, notices, transfers.</summary>
     public class LibraryTests
     {
         /// <summary>A downloaded package in release\slot that copies file to #DEST.</summary>

@@ -9,7 +9,7 @@ using VersionInfo = LorvaTroPortal.FrmLorvaTroPortal.VersionInfo;
 
 namespace LorvaTro.Tests
 {
-    /// <summary>Jobs 9 to 14: the portal's screen and buttons.</summary>
+    /// <summary>The portal's screen and buttons.</summary>
     public class PortalTests
     {
         static Site Portal(Action<Site> layout = null)

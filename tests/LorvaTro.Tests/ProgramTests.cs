@@ -6,7 +6,7 @@ using Xunit;
 
 namespace LorvaTro.Tests
 {
-    /// <summary>Jobs 1 and 8 as a user starts them: control.exe in a site runs its sequence,
+    /// <summary>The programs as a user starts them: control.exe in a site runs its sequence,
     /// starts the portal, whose Program.Main runs the PTL_STA batch.</summary>
     public class ProgramTests
     {

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace LorvaTro.Tests
 {
-    /// <summary>Job 1: Gc_StartUp.Main of every program.</summary>
+    /// <summary>Gc_StartUp.Main of every program.</summary>
     public class StartUpTests
     {
         [Fact]
