@@ -24,11 +24,11 @@ namespace LorvaTro
 
                 switch (System.IO.Path.GetFileName(AppPath))
                 {
-                    case "LorvaTroInfo.exe":
+                    case Gc_Constant.Gs_INFOFILE:
                         sFileLog = Gc_Constant.Gs_INFO_FILE_LOG;
                         break;
 
-                    case "LormeNo.exe":
+                    case Gc_Constant.Gs_BUPFILE:
                         sFileLog = Gc_Constant.Gs_BKUP_FILE_LOG;
                         break;
 
@@ -105,19 +105,19 @@ namespace LorvaTro
                     switch (aArg[0].ToUpper())
                     {
                         case "INI":
-                            sInifile = aArg[1].ToString();
+                            sInifile = aArg[1];
                             break;
 
                         case "SYSDIR":
-                            sSysDir  = aArg[1].ToString();
+                            sSysDir  = aArg[1];
                             break;
 
                         case "SYSPG":
-                            sSysPg  = aArg[1].ToString();
+                            sSysPg  = aArg[1];
                             break;
 
                         case "SYSDB":
-                            sSysDb  = aArg[1].ToString();
+                            sSysDb  = aArg[1];
                             break;
 
                     }
@@ -633,7 +633,7 @@ namespace LorvaTro
                         }
                         else
                         {
-                            if (System.IO.Path.GetFileName(wSfFile) == System.IO.Path.GetFileName(System.IO.Path.GetFileName(System.Windows.Forms.Application.ExecutablePath)))
+                            if (System.IO.Path.GetFileName(wSfFile) == System.IO.Path.GetFileName(System.Windows.Forms.Application.ExecutablePath))
                             {
                                 LogOutput.Info(System.Reflection.MethodBase.GetCurrentMethod().Name + ":" + wSfFile + "は実行中のため、差し替えを行いません。");
                             }
@@ -805,7 +805,7 @@ namespace LorvaTro
                 }
 
                 // INI2ファイルを作業ディレクトリからログディレクトリにコピー
-                wcFle.Gf_CopyFile(wIni2File, wcMeth.Gf_AdjustDir(Gc_Variable.Gs_PARPATH) + "log\\", true);
+                wcFle.Gf_CopyFile(wIni2File, wcMeth.Gf_AdjustDir(Gc_Variable.Gs_PARPATH) + Gc_Constant.Gs_LOGDIR, true);
 
                 // 作業ディレクトリからINI2ファイルを削除
                 System.IO.File.Delete(wIni2File);
@@ -842,21 +842,13 @@ namespace LorvaTro
                 xBAS wcBas = new xBAS();
                 Gc_Method wcMeth = new Gc_Method();
 
-                String wDlVerCommon = Gc_Constant.Gs_DLVER_COMMON;
-                String wDlVerVanNet = Gc_Constant.Gs_DLVER_VANNET;
-                String wDlVerTenpo = Gc_Constant.Gs_DLVER_TENPO;
-                String wDlVerHonbu = Gc_Constant.Gs_DLVER_HONBU;
-                String wDlVerRenkei = Gc_Constant.Gs_DLVER_RENKEI;
-                String wDlVerOption = Gc_Constant.Gs_DLVER_OPTION;
-                String wDlVerSDN = Gc_Constant.Gs_DLVER_SDN;
-
-                String[] aDlVer = new string[] {wDlVerCommon,
-                                                wDlVerVanNet,
-                                                wDlVerTenpo,
-                                                wDlVerHonbu,
-                                                wDlVerRenkei,
-                                                wDlVerOption,
-                                                wDlVerSDN};
+                String[] aDlVer = new string[] {Gc_Constant.Gs_DLVER_COMMON,
+                                                Gc_Constant.Gs_DLVER_VANNET,
+                                                Gc_Constant.Gs_DLVER_TENPO,
+                                                Gc_Constant.Gs_DLVER_HONBU,
+                                                Gc_Constant.Gs_DLVER_RENKEI,
+                                                Gc_Constant.Gs_DLVER_OPTION,
+                                                Gc_Constant.Gs_DLVER_SDN};
                 for (int j = 0; j < aDlVer.Length; j++)
                 {
                     for (int i = 1; i <= 10; i++)
@@ -883,7 +875,7 @@ namespace LorvaTro
                             // 強制リリース
                             bFlg = true;
                         }
-                        else if (System.IO.Path.GetFileName(sPgFile).ToLower() == "control.exe")
+                        else if (System.IO.Path.GetFileName(sPgFile).ToLower() == Gc_Constant.Gs_CTLFILE)
                         {
                             // psipasアイパスの場合は全更新
                             if ((sVerBuf.Length < 2 || sVerBuf[1] == "STOP") && (sVerBuf[0] != "control" && sVerBuf[0] != ""))
@@ -891,7 +883,7 @@ namespace LorvaTro
                                 bFlg = true;
                             }
                         }
-                        else if(System.IO.Path.GetFileName(sPgFile).ToLower() == "LormeNo.exe".ToLower())
+                        else if(System.IO.Path.GetFileName(sPgFile).ToLower() == Gc_Constant.Gs_BUPFILE.ToLower())
                         {
                             // Backupアイパスの場合は全更新
                             if ((sVerBuf.Length < 2 || sVerBuf[1] == "STOP") && (sVerBuf[0] != "portal" && sVerBuf[0] != ""))
@@ -1709,21 +1701,13 @@ namespace LorvaTro
                 String wSvrFile = "";
                 
 
-                String vCommon = Gc_Constant.Gs_DLVER_COMMON;
-                String vVanNet = Gc_Constant.Gs_DLVER_VANNET;
-                String vTenpo = Gc_Constant.Gs_DLVER_TENPO;
-                String vHonbu = Gc_Constant.Gs_DLVER_HONBU;
-                String vRenkei = Gc_Constant.Gs_DLVER_RENKEI;
-                String vOption = Gc_Constant.Gs_DLVER_OPTION;
-                String vSdn = Gc_Constant.Gs_DLVER_SDN;
-
-                String[] aVName = new string[] {vCommon,
-                                                vVanNet,
-                                                vTenpo,
-                                                vHonbu,
-                                                vRenkei,
-                                                vOption,
-                                                vSdn};
+                String[] aVName = new string[] {Gc_Constant.Gs_DLVER_COMMON,
+                                                Gc_Constant.Gs_DLVER_VANNET,
+                                                Gc_Constant.Gs_DLVER_TENPO,
+                                                Gc_Constant.Gs_DLVER_HONBU,
+                                                Gc_Constant.Gs_DLVER_RENKEI,
+                                                Gc_Constant.Gs_DLVER_OPTION,
+                                                Gc_Constant.Gs_DLVER_SDN};
 
                 foreach (String wVName in aVName)
                 {

@@ -214,8 +214,7 @@ namespace LorvaTro  {
           string lCmd;
           // The command line is the program path, then one space, then asExecOpt unchanged.
           lCmd = lProgram + " " + asExecOpt;
-          // "Minimized" is the same text as Gc_Constant.Gs_wSty_Min.
-          if (!cFle.Gf_WaitShell(lCmd, "Minimized", 0, "")) {
+          if (!cFle.Gf_WaitShell(lCmd, Gc_Constant.Gs_wSty_Min, 0, "")) {
             lMsg = "通信処理に失敗しました(" + asProcID + ")";
             Gc_Method.LogOutput.Error(System.Reflection.MethodBase.GetCurrentMethod().Name + ":" + lMsg);
             return false;
@@ -277,10 +276,6 @@ namespace LorvaTro  {
     /// 各システムの実行ファイル
     /// </summary>
     public const string Gs_CTLFILE  = "control.exe";      //コントロール
-    /// <summary>
-    /// These file names must match the case labels in Gc_StartUp.Main, because the switch compares
-    /// exact strings.
-    /// </summary>
     public const string Gs_PTLFILE  = "LorvaTroPortal.exe";  //ポータル
     public const string Gs_BUPFILE  = "LormeNo.exe";  //バックアップ
     public const string Gs_DCKFILE  = "LorvaTroDock.exe";    //入退院
@@ -573,19 +568,19 @@ namespace LorvaTro  {
       //ロガー用にアプリケーション名を取っておく
       switch (Path.GetFileName(AppPath))
       {
-          case "LormeNo.exe":
+          case Gc_Constant.Gs_BUPFILE:
             Gc_Variable.Gs_APPNAME = Gc_Constant.Gs_BUPNAME;
             break;
-          case "LorvaTroPortal.exe":
+          case Gc_Constant.Gs_PTLFILE:
             Gc_Variable.Gs_APPNAME = Gc_Constant.Gs_PTLNAME;
             break;
-          case "LorvaTroDock.exe":
+          case Gc_Constant.Gs_DCKFILE:
             Gc_Variable.Gs_APPNAME = Gc_Constant.Gs_DCKNAME;
             break;
-          case "control.exe":
+          case Gc_Constant.Gs_CTLFILE:
             Gc_Variable.Gs_APPNAME = Gc_Constant.Gs_CTLNAME;
             break;
-          case "LorvaTroInfo.exe":
+          case Gc_Constant.Gs_INFOFILE:
             Gc_Variable.Gs_APPNAME = Gc_Constant.Gs_INFONAME;
             break;
       }
