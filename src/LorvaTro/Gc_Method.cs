@@ -625,9 +625,9 @@ namespace LorvaTro
                         // 差し替え対象ファイルをアイパスのバックアップディレクトリにコピー
                         wSfFile = wcMeth.Gf_AdjustDir(sFrDir + wRepLine[0]);
                         wBpFile = wcMeth.Gf_AdjustDir(wBupDir + wRepLine[0]);
-                        String wDlGyo = Gf_GetSetDir(wRepLine[1]);
+                        String wSetDir = Gf_GetSetDir(wRepLine[1]);
 
-                        if (wDlGyo == "")
+                        if (wSetDir == "")
                         {
                             LogOutput.Info(System.Reflection.MethodBase.GetCurrentMethod().Name + ":" + wRepLine[1] + "は設定されていないため、差し替えを行いません。");
                         }
@@ -639,7 +639,7 @@ namespace LorvaTro
                             }
                             else
                             {
-                                String wDiDir = wcMeth.Gf_AdjustDir(wDlGyo);
+                                String wDiDir = wcMeth.Gf_AdjustDir(wSetDir);
                                 Boolean bMdb = true;
                                 foreach (String aStr in wMdbfile)
                                 {
@@ -647,9 +647,9 @@ namespace LorvaTro
                                     {
                                         wDrFile = wDiDir + aStr;
                                         String sExFileVer = wcMeth.Gf_GetPGVer(wSfFile);                //展開ファイルバージョン
-                                    	String sExiststingFileVer = wcMeth.Gf_GetPGVer(wDrFile);        //差替え先ファイルバージョン
+                                    	String sExistingFileVer = wcMeth.Gf_GetPGVer(wDrFile);        //差替え先ファイルバージョン
 
-                                        if (sExFileVer.CompareTo(sExiststingFileVer) < 0)               //展開ファイルバージョンの方が小さい時、差替えない。初期値は0
+                                        if (sExFileVer.CompareTo(sExistingFileVer) < 0)               //展開ファイルバージョンの方が小さい時、差替えない。初期値は0
                                         {
                                             bMdb = false;
                                             LogOutput.Info(System.Reflection.MethodBase.GetCurrentMethod().Name + ":" + wDrFile + "は先行配信PGのため、差し替えを行いません。");
@@ -993,7 +993,7 @@ namespace LorvaTro
             try
             {
                 xFLE wcFle = new xFLE();
-                String wErrDtl = "";
+                String wSetDir = "";
 
                 if (sDstDir.Trim() == "")
                 {
@@ -1004,14 +1004,14 @@ namespace LorvaTro
                 if (sDstDir.Substring(0, 1) == "#")
                 {
                     // Zaiko.iniの[DIRSET]より対象のディレクトリを探す
-                    wErrDtl = wcFle.Gf_ReadIniStr(Gc_Variable.Gs_INIFILE, "DIRSET", sDstDir.Substring(1, sDstDir.Length - 1), "");
+                    wSetDir = wcFle.Gf_ReadIniStr(Gc_Variable.Gs_INIFILE, "DIRSET", sDstDir.Substring(1, sDstDir.Length - 1), "");
 
                     //　Zaikoの指定先がなかった場合はポータルのiniから探す
-                    if (wErrDtl.Trim() == "")
+                    if (wSetDir.Trim() == "")
                     {
-                        wErrDtl = wcFle.Gf_ReadIniStr((Gc_Variable.Gs_INIPATH + Gc_Constant.Gs_PTL_INIFILE), "REL_DIR", sDstDir.Substring(1, sDstDir.Length - 1), "");
+                        wSetDir = wcFle.Gf_ReadIniStr((Gc_Variable.Gs_INIPATH + Gc_Constant.Gs_PTL_INIFILE), "REL_DIR", sDstDir.Substring(1, sDstDir.Length - 1), "");
 
-                        if (wErrDtl.Trim() == "")
+                        if (wSetDir.Trim() == "")
                         {
                             LogOutput.Info(System.Reflection.MethodBase.GetCurrentMethod().Name + ":zaiko.ini、LorvatroPortal.iniから" + sDstDir.Substring(1, sDstDir.Length - 1) + "を取得出来ませんでした。");
                             return "";
@@ -1020,10 +1020,10 @@ namespace LorvaTro
                 }
                 else
                 {
-                    wErrDtl = sDstDir;
+                    wSetDir = sDstDir;
                 }
 
-                return wErrDtl;
+                return wSetDir;
             }
             catch (Exception e)
             {
@@ -1095,13 +1095,13 @@ namespace LorvaTro
                 }
 
                 // 小売コード+店コードでファイルパス作成
-                String wKojinDir = wcMeth.Gf_AdjustDir(wRcvDir) + Gc_Variable.Gs_KOUCD + Gc_Variable.Gs_TENCD + ".inf.tar";
-                if (System.IO.File.Exists(wKojinDir))
+                String wKojinFile = wcMeth.Gf_AdjustDir(wRcvDir) + Gc_Variable.Gs_KOUCD + Gc_Variable.Gs_TENCD + ".inf.tar";
+                if (System.IO.File.Exists(wKojinFile))
                 {
-                    wMsg = "個別お知らせの展開（From:" + wKojinDir + "、To:" + Gc_Variable.Gs_MSGPATH + "）を開始します。";
+                    wMsg = "個別お知らせの展開（From:" + wKojinFile + "、To:" + Gc_Variable.Gs_MSGPATH + "）を開始します。";
                     LogOutput.Info(System.Reflection.MethodBase.GetCurrentMethod().Name + ":" + wMsg);
 
-                    if (wcMeth.Gf_RcvFileDeploy(wKojinDir, Gc_Variable.Gs_MSGPATH, false) == -1)
+                    if (wcMeth.Gf_RcvFileDeploy(wKojinFile, Gc_Variable.Gs_MSGPATH, false) == -1)
                     {
                         wMsg = "個別メッセージの展開に失敗しました";
                         LogOutput.Error(System.Reflection.MethodBase.GetCurrentMethod().Name + ":" + wMsg);
@@ -1265,10 +1265,10 @@ namespace LorvaTro
                             if(System.IO.File.Exists(Gc_Variable.Gs_MSGPATH + wOldFile))
                             {
                                 //新規ファイルと同名の旧ファイルが存在する場合
-                                String[] aBuryFileName = wcBas.Gf_Read1Line(Gc_Variable.Gs_MSGPATH + wOldFile).Split('\t');
+                                String[] aOldMsgData = wcBas.Gf_Read1Line(Gc_Variable.Gs_MSGPATH + wOldFile).Split('\t');
                                 String[] aNewMsgData = wcBas.Gf_Read1Line(Gc_Variable.Gs_MSGPATH + wMsgName).Split('\t');
 
-                                if(aBuryFileName[iMsgYmd].CompareTo(aNewMsgData[iMsgYmd]) < 0)
+                                if(aOldMsgData[iMsgYmd].CompareTo(aNewMsgData[iMsgYmd]) < 0)
                                 {
                                     // 新旧の年日を比較して新ファイルの年日の方が新しい場合は既存のBファイルを1つ前の配信日のファイルにする
 
@@ -1406,20 +1406,20 @@ namespace LorvaTro
                 pInfo.UseShellExecute = false;                                            // シェル機能を使用しない
                 pInfo.RedirectStandardError = true;                                       // エラー
 
-                String sEroMsg = "";
+                String sErrMsg = "";
                 using (System.Diagnostics.Process wPc = System.Diagnostics.Process.Start(pInfo))
                 {
                     using (System.IO.StreamReader readerErr = wPc.StandardError) 
                     {
 
-                        sEroMsg = readerErr.ReadToEnd();                // エラー出力文字列を取得
+                        sErrMsg = readerErr.ReadToEnd();                // エラー出力文字列を取得
                     }
                     wPc.WaitForExit();
                 }
                 
-                if (sEroMsg != "")
+                if (sErrMsg != "")
                 {
-                    wMsg = sRunPtn + "の" + aRunDir[1] + "で" + sEroMsg + "が発生しました。";
+                    wMsg = sRunPtn + "の" + aRunDir[1] + "で" + sErrMsg + "が発生しました。";
                     LogOutput.Error(System.Reflection.MethodBase.GetCurrentMethod().Name + ":" + wMsg);
                     return false;
                 }
@@ -1763,12 +1763,12 @@ namespace LorvaTro
                             if (sVerBuf[0] != "")    //DLVER1,DLRES1などの値がiniファイルに記述されていない
                             {
                                 //新バージョンが存在している時のみ展開
-                                String wCompDir = Gc_Variable.Gs_WRKDIR + sDlVer + "_NewVersion.tar";
+                                String wCompFile = Gc_Variable.Gs_WRKDIR + sDlVer + "_NewVersion.tar";
 
-                                if (System.IO.File.Exists(wCompDir))
+                                if (System.IO.File.Exists(wCompFile))
                                 {
                                     //新バージョンが存在している時のみ展開を行う
-                                    int iRc = Gf_RcvFileDeploy(wCompDir, wRelNDir + sDlVer);
+                                    int iRc = Gf_RcvFileDeploy(wCompFile, wRelNDir + sDlVer);
 
                                     if (iRc == -1)
                                     {
@@ -1858,7 +1858,7 @@ namespace LorvaTro
                 }
 
                 String wTableName;
-                String wFiledName;
+                String wFieldName;
 
                 switch (System.IO.Path.GetFileName(sPgFile))
                 {
@@ -1868,20 +1868,20 @@ namespace LorvaTro
                     case "LorvaTroMentePG.mde":
                     case "LorvaTroTogoPG.mde":
                         wTableName = "TVER";
-                        wFiledName = "VER";
+                        wFieldName = "VER";
                         break;
 
                     case "LorvaTroRenkeiPG.mde":
                     case "LorvaTroBunsekiRenkeiPG.mde":
                     case "LorvaTroBunsekiCalcPG.mde":
                         wTableName = "TSVER";
-                        wFiledName = "VER";
+                        wFieldName = "VER";
                         break;
 
                     //MDBに今入っている列名を使う
                     case "LorvaTroMituPG.mdb":
                         wTableName = "TVERNO";
-                        wFiledName = "VERNO";
+                        wFieldName = "VERNO";
                         break;
 
                     //上記に該当しないPGに対しては、日付チェックは行わない。
@@ -1903,7 +1903,7 @@ namespace LorvaTro
                 OleDbCn.Open();
 
                 // SQL生成（TVERの場合・・・SELECT TOP 1 VER FROM TVER ORDER BY VER DESC）
-                String sSql = "SELECT TOP 1 " + wFiledName + " FROM " + wTableName + " ORDER BY " + wFiledName + " DESC";
+                String sSql = "SELECT TOP 1 " + wFieldName + " FROM " + wTableName + " ORDER BY " + wFieldName + " DESC";
                 OleDbCmd.CommandText = sSql;
 
                 // 照会
@@ -1913,7 +1913,7 @@ namespace LorvaTro
                 while (objReader.Read())
                 {
                     // 照会結果を代入（TVERの場合はVERフィールドのみ取得）
-                    VerNo = objReader[wFiledName].ToString();
+                    VerNo = objReader[wFieldName].ToString();
                 }
 
                 objReader.Close();
