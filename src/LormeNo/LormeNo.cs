@@ -279,7 +279,7 @@ namespace LormeNo
                     cls_Process.WaitForExit();
 
                     // Any nonzero exit code from the script counts as a failed compaction.
-                    if (cls_Process.ExitCode.ToString() != "0")
+                    if (cls_Process.ExitCode != 0)
                     {
                         errmsg = sPath + "の最適化に失敗しました。";
                         Gc_Method.LogOutput.Error(MethodBase.GetCurrentMethod().Name + ":" + errmsg);

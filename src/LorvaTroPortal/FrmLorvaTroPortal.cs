@@ -143,9 +143,9 @@ namespace LorvaTroPortal
                     Pf_Btn_Show("BtnPG" + i);
                 }
 
-                Gc_kvpVariable.Ps_DockPG = Gc_Variable.Gs_MAINPATH + "LorvaTroDock.exe";
+                Gc_kvpVariable.Ps_DockPG = Gc_Variable.Gs_MAINPATH + Gc_Constant.Gs_DCKFILE;
                 Gc_kvpVariable.Ps_LocalBkUpPG = Gc_Variable.Gs_MAINPATH + Gc_kvpVariable.Ps_LocalBkUpPG;
-                Gc_kvpVariable.Ps_CenterBkUpPG = Gc_Variable.Gs_MAINPATH + "LormeNo.exe";
+                Gc_kvpVariable.Ps_CenterBkUpPG = Gc_Variable.Gs_MAINPATH + Gc_Constant.Gs_BUPFILE;
 
                 Gc_kvpVariable.Ps_RemotePG = Gc_Variable.Gs_MAINPATH + Gc_kvpVariable.Ps_RemotePG;
 
@@ -415,9 +415,8 @@ namespace LorvaTroPortal
                 DgvMessage.Columns[Gc_kvpConstant.Pi_DispMsg_Status].Width = 60;
                 DgvMessage.Columns[Gc_kvpConstant.Pi_DispMsg_Status].HeaderText = "確認";
 
-                int iDiffWidth = 500;
                 //大元となるメッセージのサイズを変更させた時にサイズを調整する
-                iDiffWidth = DgvMessage.Width
+                int iDiffWidth = DgvMessage.Width
                             - (DgvMessage.Columns[Gc_kvpConstant.Pi_DispMsg_RelDate].Width
                              + DgvMessage.Columns[Gc_kvpConstant.Pi_DispMsg_Kbn].Width
                              + DgvMessage.Columns[Gc_kvpConstant.Pi_DispMsg_Imp].Width
@@ -677,7 +676,7 @@ namespace LorvaTroPortal
 
                     if (sIniPath != "")
                     {
-                        sVer = cMethod.Gf_GetPGVer(cMethod.Gf_AdjustDir(sIniPath) + "LorvaTroPG.mde");
+                        sVer = cMethod.Gf_GetPGVer(cMethod.Gf_AdjustDir(sIniPath) + Gc_Constant.Gs_VANPG2FILE_V);
                     }
                     if (sVer != "")
                     {
@@ -738,7 +737,7 @@ namespace LorvaTroPortal
                         sIniPath = cFile.Gf_ReadIniStr(Gc_Variable.Gs_INIFILE, "DIRSET", "SET_MRG_DB", "");
                         if (sIniPath != "")
                         {
-                            sIniPath = cMethod.Gf_AdjustDir(sIniPath) + "LorvaTroHonbuPG.mde";
+                            sIniPath = cMethod.Gf_AdjustDir(sIniPath) + Gc_Constant.Gs_HONBUFILE;
                         }
                     }
                     // An empty path logs an error and clears sVer, so no version read for an
@@ -763,13 +762,11 @@ namespace LorvaTroPortal
                         Gc_Method.LogOutput.Info("本部参照システムのローカルバージョン" + iCnt + "：" + sVer);
                     }
                     // 本部参照の最新アナウンスバージョンを取得
-                    cVersionInfo = new VersionInfo();
                     cVersionInfo = Pf_GetIniVer(sMajorVer, "LatestHonbuVer");
 
                     mHonbuVersionInfo_Latest.Add(cVersionInfo);
                     Gc_Method.LogOutput.Info("本部参照システムの最新アナウンスバージョン" + iCnt + "：" + cVersionInfo.Version);
                     // 本部参照のサポート終了バージョンを取得
-                    cVersionInfo = new VersionInfo();
                     cVersionInfo = Pf_GetIniVer(sMajorVer, "StopHonbuVer");
 
                     mHonbuVersionInfo_Stop.Add(cVersionInfo);
@@ -951,7 +948,7 @@ namespace LorvaTroPortal
             //子フォームPGを起動する処理
             xFLE cFile = new xFLE();
 
-            if (!cFile.Gf_WaitShell(Gc_kvpVariable.Ps_DockPG, "Normal", 0, ""))
+            if (!cFile.Gf_WaitShell(Gc_kvpVariable.Ps_DockPG, Gc_Constant.Gs_wSty_Nor, 0, ""))
             {
                 MessageBox.Show(Gc_kvpConstant.Ps_PGNAME_DOCK + "の起動に失敗しました", "起動失敗", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -971,7 +968,7 @@ namespace LorvaTroPortal
             //子フォームPGを起動する処理
             xFLE cFile = new xFLE();
 
-            if (!cFile.Gf_WaitShell(Gc_kvpVariable.Ps_LocalBkUpPG, "Normal", 0, ""))
+            if (!cFile.Gf_WaitShell(Gc_kvpVariable.Ps_LocalBkUpPG, Gc_Constant.Gs_wSty_Nor, 0, ""))
             {
                 MessageBox.Show(Gc_kvpConstant.Ps_PGNAME_USBBackup + "の起動に失敗しました", "起動失敗", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -991,7 +988,7 @@ namespace LorvaTroPortal
             //子フォームPGを起動する処理
             xFLE cFile = new xFLE();
 
-            if (!cFile.Gf_WaitShell(Gc_kvpVariable.Ps_CenterBkUpPG, "Normal", 0, ""))
+            if (!cFile.Gf_WaitShell(Gc_kvpVariable.Ps_CenterBkUpPG, Gc_Constant.Gs_wSty_Nor, 0, ""))
             {
                 MessageBox.Show(Gc_kvpConstant.Ps_PGNAME_SVBackup + "の起動に失敗しました", "起動失敗", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -1012,7 +1009,7 @@ namespace LorvaTroPortal
         {
             xFLE cFile = new xFLE();
 
-            if (!cFile.Gf_WaitShell(Gc_kvpVariable.Ps_RemotePG, "Normal", 0, ""))
+            if (!cFile.Gf_WaitShell(Gc_kvpVariable.Ps_RemotePG, Gc_Constant.Gs_wSty_Nor, 0, ""))
             {
                 MessageBox.Show(Gc_kvpConstant.Ps_PGNAME_REMOTE + "の起動に失敗しました", "起動失敗", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -1094,7 +1091,7 @@ namespace LorvaTroPortal
                     sErrMsg = "新しいバージョンをダウンロードしました。\n再起動を行います。";
                     MessageBox.Show(sErrMsg, "正常終了", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     //再起動処理
-                    Process.Start(cMethod.Gf_AdjustDir(Gc_Variable.Gs_MAINPATH) + "control.exe");
+                    Process.Start(cMethod.Gf_AdjustDir(Gc_Variable.Gs_MAINPATH) + Gc_Constant.Gs_CTLFILE);
                     PtlEnd();
                 }
                 else
@@ -1440,13 +1437,13 @@ namespace LorvaTroPortal
 
                         if (sFPath == "")
                         {
-                            ((Button)cControl[i]).Visible = false;
+                            cControl[i].Visible = false;
                         }
                         else
                         {
                             //ボタンの表示名を取得
                             string sBtnNm = cFile.Gf_ReadIniStr(Gc_kvpVariable.Ps_PortalIniFile, "BTNSET", "RUN_NM" + sBtn.Replace("BtnPG", ""), "");
-                            ((Button)cControl[i]).Text = sBtnNm;
+                            cControl[i].Text = sBtnNm;
 
                             // 画像と文字を重ねて中央に表示する
                             ((Button)cControl[i]).ImageAlign = ContentAlignment.MiddleCenter;
@@ -1636,9 +1633,8 @@ namespace LorvaTroPortal
                 DgvMessage.Height = DgvMessage.Height + iLabel;
             }
             //DGVの幅を調整
-            int iDiffWidth = 500;
             //大元となるメッセージのサイズを変更させた時にサイズを調整する
-            iDiffWidth = DgvMessage.Width
+            int iDiffWidth = DgvMessage.Width
                         - (DgvMessage.Columns[Gc_kvpConstant.Pi_DispMsg_RelDate].Width
                          + DgvMessage.Columns[Gc_kvpConstant.Pi_DispMsg_Kbn].Width
                          + DgvMessage.Columns[Gc_kvpConstant.Pi_DispMsg_Imp].Width

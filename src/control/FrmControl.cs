@@ -144,7 +144,7 @@ namespace control
                     // Ps_BaseIniFile is only assigned when this folder exists.
                     if (Directory.Exists(Gc_kvcVariable.Ps_BaseIniPath))
                     {
-                        Gc_kvcVariable.Ps_BaseIniFile = Gc_kvcVariable.Ps_BaseIniPath + @"zaiko.ini";
+                        Gc_kvcVariable.Ps_BaseIniFile = Gc_kvcVariable.Ps_BaseIniPath + Gc_Constant.Gs_INIFILE_V;
                         if (!File.Exists(Gc_kvcVariable.Ps_BaseIniFile))
                         {
                             Gc_kvcVariable.Ps_BaseIniFile = "";
@@ -435,8 +435,7 @@ namespace control
                     // later skips the download; a missing or unparseable value triggers it.
                     if (DateTime.TryParse(sDLDats, out dDLDate) == true)
                     {
-                        DateTime xDate = dDLDate.Date;
-                        if (xDate.CompareTo(DateTime.Now.Date) >= 0)
+                        if (dDLDate.Date.CompareTo(DateTime.Now.Date) >= 0)
                         {
                             bDL = false;
                             sMsg = sDLDats + "のお知らせはダウンロード済のため、ダウンロードを行いません。";
@@ -573,9 +572,9 @@ namespace control
                 }
 
                 // メインEXE起動
-                string sMsg = "ポータル（" + Gc_Variable.Gs_MAINPATH + "LorvaTroPortal.exe）を起動します。";
+                string sMsg = "ポータル（" + Gc_Variable.Gs_MAINPATH + Gc_Constant.Gs_PTLFILE + "）を起動します。";
                 Gc_Method.LogOutput.Info(MethodBase.GetCurrentMethod().Name + ":" + sMsg);
-                Process.Start(Gc_Variable.Gs_MAINPATH + "LorvaTroPortal.exe");
+                Process.Start(Gc_Variable.Gs_MAINPATH + Gc_Constant.Gs_PTLFILE);
 
                 sMsg = "コントロールを終了します。";
                 Gc_Method.LogOutput.Info(MethodBase.GetCurrentMethod().Name + ":" + sMsg);
