@@ -542,7 +542,7 @@ namespace LorvaTroPortal
                             // バージョン情報がメモリ上存在している場合
                             if (cVer.Ver == cMsgVer.Ver)
                             {
-                                string[] sHonbuVer;
+                                string[] sPgVer;
 
                                 // The in-memory entry is updated even when no ini slot matches. In
                                 // that case bFlg stays false and a new slot is also written below.
@@ -553,8 +553,8 @@ namespace LorvaTroPortal
                                     // Slots key+1 to key+10 each hold "major\tminor". The slot
                                     // whose major matches is overwritten with the new minor
                                     // version.
-                                    sHonbuVer = cIni.Gf_ReadIniStr(sIniFile, "PGVER", key + iCnt, "").Split('\t');
-                                    if (sHonbuVer.Length != 0 && sHonbuVer[0] != "" && sHonbuVer[0] == cVer.Ver)
+                                    sPgVer = cIni.Gf_ReadIniStr(sIniFile, "PGVER", key + iCnt, "").Split('\t');
+                                    if (sPgVer.Length != 0 && sPgVer[0] != "" && sPgVer[0] == cVer.Ver)
                                     {
                                         cIni.Gf_WriteIni(sIniFile, "PGVER", key + iCnt, cVer.Ver + "\t" + cVer.Version);
 
@@ -571,9 +571,9 @@ namespace LorvaTroPortal
                         {
                             for (int iCnt = 1; iCnt <= 10; iCnt++)
                             {
-                                string[] sHonbuVer = cIni.Gf_ReadIniStr(sIniFile, "PGVER", key + iCnt, "").Split('\t');
+                                string[] sPgVer = cIni.Gf_ReadIniStr(sIniFile, "PGVER", key + iCnt, "").Split('\t');
                                 // 配列の長さを判定していないと配列の範囲外エラーが発生するので注意
-                                if (sHonbuVer.Length == 1 && sHonbuVer[0] == "")
+                                if (sPgVer.Length == 1 && sPgVer[0] == "")
                                 {
                                     cIni.Gf_WriteIni(sIniFile, "PGVER", key + iCnt, cMsgVer.Ver + "\t" + cMsgVer.Version);
                                     break;

@@ -184,7 +184,7 @@ namespace control
         private void Pf_GetBaseData()
         {
             // Copies update packages from the parent's release folder into this terminal's release
-            // folder. Slots are named prefix+1 to prefix+10 for each entry of DlvNization. Each
+            // folder. Slots are named prefix+1 to prefix+10 for each entry of aDlVer. Each
             // slot's INI value is a comma list whose first field names who issued the update
             // instruction.
             xFLE FLE = new xFLE();
@@ -193,12 +193,12 @@ namespace control
             string sMsg;
 
 
-            string[] DlvNization = {Gc_Constant.Gs_DLVER_COMMON};
-            for (int i = 0; i < DlvNization.Length; i++)
+            string[] aDlVer = {Gc_Constant.Gs_DLVER_COMMON};
+            for (int i = 0; i < aDlVer.Length; i++)
             {
                 for (int j = 1; j <= 10; j++)
                 {
-                    string DlvName = DlvNization[i] + j;
+                    string DlvName = aDlVer[i] + j;
                     sMsg = DlvName + "のコピー処理を開始します。";
                     Gc_Method.LogOutput.Info(MethodBase.GetCurrentMethod().Name + ":" + sMsg);
 
@@ -219,7 +219,7 @@ namespace control
                     // child slot j.
                     for (int k = 1; k <= 10; k++)
                     {
-                        string F_DlvName = DlvNization[i] + k;
+                        string F_DlvName = aDlVer[i] + k;
 
                         // 親機で指示されているバージョンアップ情報を読み込む
                         string[] sBaseDlvNo = FLE.Gf_ReadIniStr(Gc_kvcVariable.Ps_BaseIniFile, "CONNECT", F_DlvName, "").Split(',');
@@ -228,7 +228,7 @@ namespace control
                         if (sDlvNo.Length != 0 && sDlvNo[0] == sBaseDlvNo[0])
                         {
                             // 親機のリリースフォルダ配下のバージョンアップ指示フォルダにある「DVLXXX_NewVersion.date」を読み込む
-                            string F_DlvVer = Gc_kvcVariable.Ps_BaseRelPath + DlvNization[i] + k + @"_NewVersion.date";
+                            string F_DlvVer = Gc_kvcVariable.Ps_BaseRelPath + aDlVer[i] + k + @"_NewVersion.date";
                             // Every outcome below ends the parent search with break. Only the
                             // first parent slot with a matching first field is handled for each
                             // child slot.
