@@ -823,7 +823,7 @@ namespace LorvaTroPortal
         private void DgvMessage_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             //詳細画面の表示
-            Gf_CallDetail();
+            Pf_CallDetail();
         }
 
         /// <summary>
@@ -839,7 +839,7 @@ namespace LorvaTroPortal
         /// <summary>
         /// 詳細画面表示処理
         /// </summary>
-        private void Gf_CallDetail()
+        private void Pf_CallDetail()
         {
             string sLogMsg = "お知らせ詳細画面表示処理を開始します。";
 
@@ -918,7 +918,7 @@ namespace LorvaTroPortal
             if (e.KeyCode == Keys.Return)
             {
                 //詳細画面の表示
-                Gf_CallDetail();
+                Pf_CallDetail();
             }
         }
         /// <summary>

@@ -179,7 +179,7 @@ namespace LorvaTro.Tests
                 s.Notice("msg/msg00000000012026010120991231.CSV", "c1", "2026/01/01", "1", "0", "詳細", "2026/01/01 00:00:00");
                 using (FrmLorvaTroPortal f = Open())
                 {
-                    List<string> seen = Site.Answering(() => Site.Call(f, "Gf_CallDetail"));
+                    List<string> seen = Site.Answering(() => Site.Call(f, "Pf_CallDetail"));
                     Assert.Equal(new[] { "お知らせ詳細|閉じる|詳細の本文|詳細|2026/01/01" }, seen.ToArray());
                     Assert.Equal("1", s.Read("msg/msg00000000012026010120991231.CSV").Split('\t')[4]);
                     Assert.Equal("確認済", C<DataGridView>(f, "DgvMessage").Rows[0].Cells[4].Value);
