@@ -1214,14 +1214,14 @@ namespace LorvaTroPortal
                             }
                             else
                             {
-                                int i1;
-                                int i2;
+                                int iPgVer;
+                                int iLatestVer;
 
-                                int.TryParse(cVersion.Version.Replace(".", "").Substring(0, 8), out i1);
-                                int.TryParse(cVersionLatest.Version.Replace(".", "").Substring(0, 8), out i2);
+                                int.TryParse(cVersion.Version.Replace(".", "").Substring(0, 8), out iPgVer);
+                                int.TryParse(cVersionLatest.Version.Replace(".", "").Substring(0, 8), out iLatestVer);
                                 // Numeric compare: the program is up to date when the announced
                                 // number is not greater than the installed one.
-                                if (i2 <= i1)
+                                if (iLatestVer <= iPgVer)
                                 {
                                     sLogMsg = "プログラム：" + cVersion.Ver + "（" + cVersion.Version + "）は最新アナウンスバージョン（" +
                                           cVersionLatest.Version + "）以上のため、バージョンアップ対象外です。";

@@ -429,16 +429,16 @@ namespace control
                     // ポータルマスタの取得状況チェック
                     bool bDL = true;
                     string sIni = Gc_Variable.Gs_INIPATH + Gc_Constant.Gs_PTL_INIFILE;
-                    string sDLDats = FLE.Gf_ReadIniStr(sIni, "MSG", "DL_DATE", "");
+                    string sDLDate = FLE.Gf_ReadIniStr(sIni, "MSG", "DL_DATE", "");
                     DateTime dDLDate;
                     // Notices are downloaded at most once per day. A stored DL_DATE of today or
                     // later skips the download; a missing or unparseable value triggers it.
-                    if (DateTime.TryParse(sDLDats, out dDLDate) == true)
+                    if (DateTime.TryParse(sDLDate, out dDLDate) == true)
                     {
                         if (dDLDate.Date.CompareTo(DateTime.Now.Date) >= 0)
                         {
                             bDL = false;
-                            sMsg = sDLDats + "のお知らせはダウンロード済のため、ダウンロードを行いません。";
+                            sMsg = sDLDate + "のお知らせはダウンロード済のため、ダウンロードを行いません。";
                             Gc_Method.LogOutput.Info(MethodBase.GetCurrentMethod().Name + ":" + sMsg);
                         }
                     }
